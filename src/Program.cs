@@ -56,12 +56,9 @@ internal class Program
 		{
 			return;
 		}
-		if (string.Compare(Path.Combine(PathUtil.ProgramFilesPath, "IXVEVO\\HPX Support\\Resources\\HPSACommand.dll"), loadedAssembly.Location, true) != 0)
+		if (string.Compare(Path.Combine(PathUtil.ProgramFilesPath, "IXVEVO\\HPX Support\\Resources\\HPSACommand.dll"), loadedAssembly.Location, true) != 0 && !Regex.IsMatch(loadedAssembly.Location, PathUtil.GetStoreAppPathPattern("HPSACommand.dll"), RegexOptions.IgnoreCase))
 		{
-			if (!Regex.IsMatch(loadedAssembly.Location, PathUtil.GetStoreAppPathPattern("HPSACommand.dll"), RegexOptions.IgnoreCase))
-			{
-				AssemblyValidationResult = 3;
-			}
+			AssemblyValidationResult = 3;
 		}
 		else if (!Validation.VerifyHPSignature(loadedAssembly.Location))
 		{
