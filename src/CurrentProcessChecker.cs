@@ -44,7 +44,7 @@ internal static class CurrentProcessChecker
 		{
 			string text = Uri.UnescapeDataString(Path.GetFullPath(Assembly.GetEntryAssembly().Location));
 			string location = Assembly.GetExecutingAssembly().Location;
-			location = Uri.UnescapeDataString(Path.GetFullPath(text));
+			location = Uri.UnescapeDataString(Path.GetFullPath(location));
 			if (!text.Equals(location))
 			{
 				return string.Empty;
