@@ -42,14 +42,13 @@ internal static class CurrentProcessChecker
 	{
 		try
 		{
-			string text = Uri.UnescapeDataString(Path.GetFullPath(Assembly.GetEntryAssembly().Location));
-			string location = Assembly.GetExecutingAssembly().Location;
-			location = Uri.UnescapeDataString(Path.GetFullPath(location));
-			if (!text.Equals(location))
+			string entryAssemblyPath = Uri.UnescapeDataString(Path.GetFullPath(Assembly.GetEntryAssembly().Location));
+			string executingAssemblyPath = Uri.UnescapeDataString(Path.GetFullPath(Assembly.GetExecutingAssembly().Location));
+			if (!entryAssemblyPath.Equals(executingAssemblyPath))
 			{
 				return string.Empty;
 			}
-			return location;
+			return executingAssemblyPath;
 		}
 		catch
 		{

@@ -34,12 +34,12 @@ internal class Program
 		{
 			return AssemblyValidationResult;
 		}
-		int num = CurrentProcessChecker.CheckCurrentProcess();
-		if (num == 0)
+		int processCheckResult = CurrentProcessChecker.CheckCurrentProcess();
+		if (processCheckResult == 0)
 		{
 			return CommandEntry.Run(args);
 		}
-		return num;
+		return processCheckResult;
 	}
 
 	private static void CurrentDomain_AssemblyLoad(object sender, AssemblyLoadEventArgs args)
