@@ -18,7 +18,7 @@ internal static class CurrentProcessChecker
 		try
 		{
 			string processExecutablePath = GetProcessExecutablePath();
-			if (string.Compare(strB: Path.Combine(PathUtil.ProgramFilesPath, "IXVEVO\\HPX Support\\Resources\\HPSAAppLauncher.exe"), strA: processExecutablePath, ignoreCase: true) != 0 && !Regex.IsMatch(processExecutablePath, PathUtil.GetStoreAppPathPattern("HPSAAppLauncher.exe"), RegexOptions.IgnoreCase))
+			if (string.Compare(processExecutablePath, Path.Combine(PathUtil.ProgramFilesPath, "IXVEVO\\HPX Support\\Resources\\HPSAAppLauncher.exe"), true) != 0 && !Regex.IsMatch(processExecutablePath, PathUtil.GetStoreAppPathPattern("HPSAAppLauncher.exe"), RegexOptions.IgnoreCase))
 			{
 				return 1;
 			}
